@@ -764,7 +764,7 @@ namespace NetworkSimulator
             pbag[ID] = new Flobbster.Windows.Forms.PropertyTable();
             pbag[ID].Properties.Add(new Flobbster.Windows.Forms.PropertySpec("Wifi", typeof(long), null, "Count Of Wifi Connection.",
                 0));
-            pbag[ID]["Wifi"] = 0;
+            pbag[ID]["Wifi"] = Wifi;
             pbag[ID].Properties.Add(new Flobbster.Windows.Forms.PropertySpec("LAN", typeof(long), null, "Count Of LAN Connection.",
                 0));
             pbag[ID]["LAN"] = 0;
@@ -853,11 +853,11 @@ namespace NetworkSimulator
                 }
 
                 // Open reads the tables by position, so this order of computers, connections and
-                // history must not change.
+                // history must not change. The schema keeps empty tables in their places.
                 gds.Tables.Add(dt1);
                 gds.Tables.Add(dt2);
                 gds.Tables.Add(dt3);
-                gds.WriteXml(saveFileDialog1.FileName);
+                gds.WriteXml(saveFileDialog1.FileName, XmlWriteMode.WriteSchema);
 
             }
         }
