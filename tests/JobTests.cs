@@ -196,8 +196,8 @@ namespace NetworkSimulator.Tests
             sim.Place(250, 150);
             sim.Place(250, 300);
             sim.Connect(1, 2);
-            sim.Prompt(1);
 
+            Assert.StartsWith("Network Simulator [Beta Version]\r\n>>", sim.Prompt(1));
             Assert.Contains("192.168.1.2", sim.Main.iplist);
             Assert.Equal(1, sim.Main.ComputerCmdId);
         }
