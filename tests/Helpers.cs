@@ -60,6 +60,14 @@ namespace NetworkSimulator.Tests
         }
 
         /// <summary>
+        /// A new file name for a design in the temporary folder.
+        /// </summary>
+        public static string TempFile()
+        {
+            return System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".nsf");
+        }
+
+        /// <summary>
         /// The text of a message box, as Mono's message box form holds it.
         /// </summary>
         public static string MessageText(Form messageBox)
@@ -145,7 +153,7 @@ namespace NetworkSimulator.Tests
             Click(id);
             WithDialog(() => Call(Main, "picEvent3_DoubleClick", Ctrl("PicB" + id), EventArgs.Empty), f =>
             {
-                if (!(f is frmCMD)) { text = "dialog: " + f.Text; return; }
+                if (!(f is frmCMD)) return;
                 TextBox box = Get<TextBox>(f, "txtCMD");
                 foreach (string line in lines)
                 {

@@ -17,11 +17,6 @@ namespace NetworkSimulator.Tests
     {
         Sim sim = new Sim();
 
-        static string TempFile()
-        {
-            return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".nsf");
-        }
-
         [Fact]
         public void Job01_StartShowsMainWindowAndSplashThatClosesItself()
         {

@@ -187,7 +187,7 @@ namespace NetworkSimulator.Tests
     public class FileRules
     {
         Sim sim = new Sim();
-        string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".nsf");
+        string path = TempFile();
 
         [Fact]
         public void SaveThenOpenKeepsIdsPlacesValuesAndHistoryOfADesignWithoutLinks()
