@@ -413,7 +413,7 @@ namespace NetworkSimulator
             // Other calls are skipped within 100 ms of the last redraw, which keeps dragging
             // responsive.
             if (lnsname != "ALL")
-                if (stw1.Elapsed.Milliseconds < 100)
+                if (stw1.ElapsedMilliseconds < 100)
                     return;
             stw1.Reset();
             stw1.Start();
@@ -484,10 +484,14 @@ namespace NetworkSimulator
 
                 }
             }
+            gr.Dispose();
+            pen.Dispose();
 
             // Replacing the Image swaps in the new bitmap as one step, so a half-drawn frame is
-            // never shown.
+            // never shown. The bitmap it replaces is released.
+            Image oldimg = pcbDrawArea.Image;
             pcbDrawArea.Image = img;
+            if (oldimg != null) oldimg.Dispose();
         }
 
         /// <summary>

@@ -101,8 +101,19 @@ namespace NetworkSimulator.Tests
         {
             sim.Place(250, 150);
             sim.Place(250, 300);
-            sim.Connect(1, 2);
+            Call(sim.Main, "refreshToolStripMenuItem_Click", null, EventArgs.Empty);
+            PictureBox canvas = Get<PictureBox>(sim.Main, "pcbDrawArea");
+            Image last = canvas.Image;
+            sim.Click(1);
+            Call(sim.Main, "tsbConnection_Click", null, EventArgs.Empty);
+            // The second click comes just over a second after the first.
+            while (Get<Stopwatch>(sim.Main, "stw1").ElapsedMilliseconds < 1010) System.Threading.Thread.Sleep(1);
+            sim.Click(2);
 
+            // The link is drawn at once, into a bitmap that replaces and releases the last one.
+            Control port = sim.Ctrl("Conn2_0");
+            Assert.Equal(Color.DarkBlue.ToArgb(), ((Bitmap)canvas.Image).GetPixel(port.Left + 3, port.Top + 13).ToArgb());
+            Assert.Throws<ArgumentException>(() => last.Width);
             frmMain.lines link = Assert.Single(sim.Links(1));
             Assert.Equal(link, Assert.Single(sim.Links(2)));
             Assert.Equal("Conn1_0", link.control1);
