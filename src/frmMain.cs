@@ -787,9 +787,8 @@ namespace NetworkSimulator
         private void tsbSave_Click(object sender, EventArgs e)
         {
             saveFileDialog1.Filter = "Network Simulator Files|*.nsf";
-            saveFileDialog1.ShowDialog();
-            // An empty file name means the dialog was cancelled.
-            if (saveFileDialog1.FileName != "")
+            // A cancelled dialog keeps the last file name, so only OK saves.
+            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 DataTable dt1 = new DataTable();
                 dt1.TableName = "tblComputer";
@@ -874,13 +873,14 @@ namespace NetworkSimulator
                 // an empty canvas.
                 tsbNew_Click(null, null);
                 openFileDialog1.Filter = "Network Simulator Files|*.nsf";
-                openFileDialog1.ShowDialog();
+                bool opened = openFileDialog1.ShowDialog() == DialogResult.OK;
 
                 DataSet gds = new DataSet();
                 DataTable dt1 = new DataTable();
                 DataTable dt2 = new DataTable();
                 DataTable dt3 = new DataTable();
-                if (openFileDialog1.FileName != "")
+                // A cancelled dialog keeps the last file name, so only OK opens.
+                if (opened)
                 {
                     XmlReaderSettings xmlSettings = new XmlReaderSettings();
                     // DTDs are refused and no resolver is set, so the file cannot pull in external

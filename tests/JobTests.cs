@@ -177,6 +177,11 @@ namespace NetworkSimulator.Tests
             Assert.Equal(new[] { "tblComputer", "tblConnections", "tblCommandHistory" },
                 root.Descendants().Where(e => e.Name.LocalName == "element" && e.Parent.Name.LocalName == "choice").Select(e => (string)e.Attribute("name")));
             Assert.Equal("192.168.1.1", (string)root.Element("tblComputer").Element("IP"));
+
+            // A cancelled save leaves the last file as it was.
+            sim.Place(250, 300);
+            WithDialog(() => Call(sim.Main, "tsbSave_Click", null, EventArgs.Empty), f => { }, sim.Main);
+            Assert.Single(XElement.Load(path).Elements("tblComputer"));
             File.Delete(path);
         }
 
