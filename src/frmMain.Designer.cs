@@ -144,11 +144,11 @@ namespace NetworkSimulator
             // 
             // saveFileDialog1
             // 
-            this.saveFileDialog1.DefaultExt = "Network Simulator Files *.nsf";
+            this.saveFileDialog1.DefaultExt = "nsf";
             // 
             // openFileDialog1
             // 
-            this.openFileDialog1.DefaultExt = "Network Simulator Files| *.nsf";
+            this.openFileDialog1.DefaultExt = "nsf";
             // 
             // toolStrip1
             // 

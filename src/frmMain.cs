@@ -309,10 +309,12 @@ namespace NetworkSimulator
             // count.
             int ind = Convert.ToInt32(lastimgmoved.Substring(4));
             Controls.Remove(GetControlByName(lastimgmoved));
+            GetControlByName(lastimgmoved).Dispose();
             ctrlDict.Remove(lastimgmoved);
             for (int j = 0; j < intctrlallowcon[ind]; j++)
             {
                 Controls.Remove(GetControlByName("Conn" + Convert.ToString(ind) + "_" + Convert.ToString(j)));
+                GetControlByName("Conn" + Convert.ToString(ind) + "_" + Convert.ToString(j)).Dispose();
                 ctrlDict.Remove("Conn" + Convert.ToString(ind) + "_" + Convert.ToString(j));
             }
             // Every link touching the removed device is dropped from every list. Both of its port
@@ -943,12 +945,14 @@ namespace NetworkSimulator
                 if (tmpcontrol.Name.Length > 4 && tmpcontrol.Name.Substring(0, 4) == "PicB")
                 {
                     this.Controls.RemoveAt(i);
+                    tmpcontrol.Dispose();
                     // The index steps back because RemoveAt shifts the next control into slot i.
                     i--;
                 }
                 else if (tmpcontrol.Name.Length > 4 && tmpcontrol.Name.Substring(0, 4) == "Conn")
                 {
                     this.Controls.RemoveAt(i);
+                    tmpcontrol.Dispose();
                     i--;
                 }
             }
