@@ -234,6 +234,11 @@ namespace NetworkSimulator
                                         // step.
                                         break;
                                     }
+                            // As with a connection, the mode ends after one pair, so later clicks
+                            // unlink nothing.
+                            strcontrol1 = null;
+                            strcontrol2 = null;
+                            disconmode = false;
                         }
                     }
 

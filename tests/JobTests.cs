@@ -128,14 +128,18 @@ namespace NetworkSimulator.Tests
         {
             sim.Place(250, 150);
             sim.Place(250, 300);
+            sim.Place(400, 300);
+            sim.Connect(2, 3);
             sim.Connect(1, 2);
             sim.Disconnect(1, 2);
+            // The next click only selects: the link 2-3 stays.
+            sim.Click(3);
 
             Assert.Empty(sim.Links(1));
-            Assert.Empty(sim.Links(2));
-            Assert.False(sim.Used(1, 0) || sim.Used(2, 0));
+            Assert.Equal("PicB3", Assert.Single(sim.Links(2)).controlp2);
+            Assert.False(sim.Used(1, 0) || sim.Used(2, 1));
             Assert.Equal(0, sim.Bag(1)["LAN"]);
-            Assert.Equal(0, sim.Bag(2)["LAN"]);
+            Assert.Equal(1, sim.Bag(2)["LAN"]);
         }
 
         [Fact]
