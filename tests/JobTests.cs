@@ -110,9 +110,10 @@ namespace NetworkSimulator.Tests
             while (Get<Stopwatch>(sim.Main, "stw1").ElapsedMilliseconds < 1010) System.Threading.Thread.Sleep(1);
             sim.Click(2);
 
-            // The link is drawn at once, into a bitmap that replaces and releases the last one.
+            // The link is drawn at once, into a bitmap that replaces and releases the last one. It
+            // runs straight down from the centre of the lower device's port.
             Control port = sim.Ctrl("Conn2_0");
-            Assert.Equal(Color.DarkBlue.ToArgb(), ((Bitmap)canvas.Image).GetPixel(port.Left + 3, port.Top + 13).ToArgb());
+            Assert.Equal(Color.DarkBlue.ToArgb(), ((Bitmap)canvas.Image).GetPixel(port.Left + port.Width / 2, port.Top + port.Height / 2 + 10).ToArgb());
             Assert.Throws<ArgumentException>(() => last.Width);
             frmMain.lines link = Assert.Single(sim.Links(1));
             Assert.Equal(link, Assert.Single(sim.Links(2)));
