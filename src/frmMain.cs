@@ -678,6 +678,8 @@ namespace NetworkSimulator
                 return;
             }
             DFS(id);
+            // DFS added this computer's address first; it is moved to the end, where ipconfig reads it.
+            iplist.Remove(pbag[id]["IP"].ToString());
             iplist.Add(pbag[id]["IP"].ToString());
             this.ComputerCmdId = id;
             tmpfrm.ShowDialog();
