@@ -111,7 +111,7 @@ namespace NetworkSimulator.Tests
             sim.Connect(4, 5);
             sim.Prompt(1);
 
-            Assert.Equal(new[] { "192.168.1.1", "192.168.1.5" }, sim.Main.iplist.Distinct());
+            Assert.Equal(new[] { "192.168.1.5", "192.168.1.1" }, sim.Main.iplist);
         }
 
         [Fact]
