@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Windows;
 using System.Windows.Forms;
 namespace NetworkSimulator
 {
@@ -67,7 +66,6 @@ namespace NetworkSimulator
             // address.
             if ((ip=input.Replace("ping ", "")) != input)
             {
-                frmMain newMain = new frmMain();
                 ip = ip.Trim();
                 if (isconnected(ip))
                 {
@@ -104,30 +102,30 @@ namespace NetworkSimulator
             }
             lbl1.Text += ">>";
             txtCMD.Text = "";
-            string[] test = lbl1.Text.Split('\r');
+            string[] lblLines = lbl1.Text.Split('\r');
             int cnt = 0;
             int y =0;
-            if (test.Count() > 24)
+            if (lblLines.Count() > 24)
             {
                 // Counts '\n' characters until all but the last 24 of the '\r'-split pieces lie
                 // before index y, so only the newest 24 lines stay in the label. Every break this
                 // form writes is "\r\n", so both counts agree; a bare '\n' would make them drift.
-                for (int i = 0; cnt != test.Count() - 24; i++)
+                for (int i = 0; cnt != lblLines.Count() - 24; i++)
                 {
                     if (lbl1.Text[i] == '\n') cnt++;
                     y=i + 1;
                 }
                 lbl1.Text = lbl1.Text.Substring(y);
             }
-            test = lbl1.Text.Split('\r');
+            lblLines = lbl1.Text.Split('\r');
 
             // Places the input box under the last ">>" prompt by assuming 16 pixels per label
             // line. Changing the label font or padding breaks the alignment.
-            txtCMD.Top = -10 + 16 * test.Count();
+            txtCMD.Top = -10 + 16 * lblLines.Count();
         }
         private void txtCMD_KeyDown_1(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 // The entry is recorded before it runs, so the replay on the next load reproduces
                 // it in the same order.
@@ -147,14 +145,14 @@ namespace NetworkSimulator
         {
             lbl1.Text += input;
             string input2 = input.ToLower();
-            string test;
+            string prefix;
             int cmd_found_cnt = 0;
             for (int i = 0; i < lstCommandList.Items.Count; i++)
             {
                 string item = lstCommandList.Items[i].ToString();
                 // Items shorter than the input give null and so never match.
-                test = item.Length >= input2.Length ? item.Substring(0, input2.Length) : null;
-                if (input2 == test)
+                prefix = item.Length >= input2.Length ? item.Substring(0, input2.Length) : null;
+                if (input2 == prefix)
                 {
                     if (cmd_found_cnt % 5 == 0)
                     {
@@ -169,22 +167,22 @@ namespace NetworkSimulator
                 }
             }
             lbl1.Text += "\r\n";
-            if (cmd_found_cnt == 0) lbl1.Text += "No match found!\r\n"; ;
+            if (cmd_found_cnt == 0) lbl1.Text += "No match found!\r\n";
             lbl1.Text += ">>";
-            string[] test1 = lbl1.Text.Split('\r');
+            string[] lblLines = lbl1.Text.Split('\r');
             int cnt = 0;
             int y = 0;
-            if (test1.Count() > 24)
+            if (lblLines.Count() > 24)
             {
-                for (int i = 0; cnt != test1.Count() - 24; i++)
+                for (int i = 0; cnt != lblLines.Count() - 24; i++)
                 {
                     if (lbl1.Text[i] == '\n') cnt++;
                     y = i + 1;
                 }
                 lbl1.Text = lbl1.Text.Substring(y);
             }
-            string[] test2 = lbl1.Text.Split('\r');
-            txtCMD.Top = -10 + 16 * test2.Count();
+            string[] keptLines = lbl1.Text.Split('\r');
+            txtCMD.Top = -10 + 16 * keptLines.Count();
         }
         private void txtCMD_KeyUp_1(object sender, KeyEventArgs e)
         {
@@ -196,7 +194,7 @@ namespace NetworkSimulator
                 {
                     if (frmm.cmdidlist[i] == frmm.ComputerCmdId)
                     {
-                        txtCMD.Text = (string)frmm.cmdstrlist[i];
+                        txtCMD.Text = frmm.cmdstrlist[i];
                         cmd_index = i;
                         break;
                     }
@@ -211,7 +209,7 @@ namespace NetworkSimulator
                 {
                     if (frmm.cmdidlist[i] == frmm.ComputerCmdId)
                     {
-                        txtCMD.Text = (string)frmm.cmdstrlist[i];
+                        txtCMD.Text = frmm.cmdstrlist[i];
                         cmd_index = i;
                         break;
                     }
