@@ -138,8 +138,7 @@ namespace NetworkSimulator
         {
             if (this.Dragging)
             {
-                Point tempEndPoint = new Point();
-                tempEndPoint = this.PointToClient(Cursor.Position);
+                Point tempEndPoint = this.PointToClient(Cursor.Position);
                 tempEndPoint.Offset(this.mousex, this.mousey);
                 picCom.Location = tempEndPoint;
                 frefreshline("");
@@ -223,12 +222,10 @@ namespace NetworkSimulator
                                     {
                                         isconnected[ln.indj1, ln.indi1] = false;
                                         isconnected[ln.indj2, ln.indi2] = false;
-                                        int tmpi1 = ln.indj1;
-                                        int tmpi2 = ln.indj2;
                                         adj[i].Remove(ln);
 
-                                        pbag[tmpi1]["LAN"] = adj[tmpi1].Count;
-                                        pbag[tmpi2]["LAN"] = adj[tmpi2].Count;
+                                        pbag[ln.indj1]["LAN"] = adj[ln.indj1].Count;
+                                        pbag[ln.indj2]["LAN"] = adj[ln.indj2].Count;
                                         // The break is required. Removing from adj[i] inside its
                                         // foreach would make the enumerator throw on the next
                                         // step.
@@ -275,8 +272,7 @@ namespace NetworkSimulator
             PictureBox sender1 = (PictureBox)sender;
             if (this.Dragging)
             {
-                Point tempEndPoint = new Point();
-                tempEndPoint = this.PointToClient(Cursor.Position);
+                Point tempEndPoint = this.PointToClient(Cursor.Position);
                 tempEndPoint.Offset(this.mousex, this.mousey);
                 sender1.Location = tempEndPoint;
                 frefreshline(sender1.Name);
@@ -448,13 +444,8 @@ namespace NetworkSimulator
                 if (adj[i].Count == 0) continue;
                 foreach (lines ln in adj[i])
                 {
-                    string tmpstr = ln.control1.Substring(4);
-                    string[] helperspltstr = tmpstr.Split('_');
-                    int cntj1 = Convert.ToInt32(helperspltstr[1]);
-
-                    tmpstr = ln.control2.Substring(4);
-                    helperspltstr = tmpstr.Split('_');
-                    int cntj2 = Convert.ToInt32(helperspltstr[1]);
+                    int cntj1 = ln.indi1;
+                    int cntj2 = ln.indi2;
                     // Each link is drawn once, from the list of its first device.
                     if (ln.indj1 != i) continue;
                     pen.Color = ln.clr;
@@ -470,8 +461,8 @@ namespace NetworkSimulator
                     // lower end then sets the offset.
                     if (tmpy1 > tmpy2)
                     {
-                        int tmmp = tmpy1; tmpy1 = tmpy2; tmpy2 = tmmp;
-                        tmmp = tmpx1; tmpx1 = tmpx2; tmpx2 = tmmp;
+                        int tmp = tmpy1; tmpy1 = tmpy2; tmpy2 = tmp;
+                        tmp = tmpx1; tmpx1 = tmpx2; tmpx2 = tmp;
                         cntj1 = cntj2;
                     }
 
@@ -534,32 +525,14 @@ namespace NetworkSimulator
         {
             lines tmpln = new lines();
             //  Conn([0-9]+)_([0-9]+)
-            string tmpstr1;
-            string[] helperspltstr1;
-            tmpstr1 = control1.Substring(4);
-            helperspltstr1 = tmpstr1.Split('_');
-            int tmpi1 = Convert.ToInt32(helperspltstr1[0]);
+            string[] idport1 = control1.Substring(4).Split('_');
+            int tmpi1 = Convert.ToInt32(idport1[0]);
 
-            string tmpstr2;
-            string[] helperspltstr2;
-            tmpstr2 = control2.Substring(4);
-            helperspltstr2 = tmpstr2.Split('_');
-            int tmpi2 = Convert.ToInt32(helperspltstr2[0]);
+            string[] idport2 = control2.Substring(4).Split('_');
+            int tmpi2 = Convert.ToInt32(idport2[0]);
 
-
-            string tmpstr1j;
-            string[] helperspltstr1j;
-            tmpstr1j = control1.Substring(4);
-            helperspltstr1j = tmpstr1j.Split('_');
-            int tmpi1j = Convert.ToInt32(helperspltstr1j[1]);
-
-            string tmpstr2j;
-            string[] helperspltstr2j;
-            tmpstr2j = control2.Substring(4);
-            helperspltstr2j = tmpstr2j.Split('_');
-            int tmpi2j = Convert.ToInt32(helperspltstr2j[1]);
-
-
+            int tmpi1j = Convert.ToInt32(idport1[1]);
+            int tmpi2j = Convert.ToInt32(idport2[1]);
 
             tmpln.control1 = control1;
             tmpln.control2 = control2;
@@ -645,14 +618,11 @@ namespace NetworkSimulator
                 foreach (lines ln in adj[i])
                     if (sender1.Name == ln.control1 || sender1.Name == ln.control2)
                     {
-                        int tmpi1 = ln.indj1;
-                        int tmpi2 = ln.indj2;
-
                         isconnected[ln.indj1, ln.indi1] = false;
                         isconnected[ln.indj2, ln.indi2] = false;
                         adj[i].Remove(ln);
-                        pbag[tmpi1]["LAN"] = adj[tmpi1].Count;
-                        pbag[tmpi2]["LAN"] = adj[tmpi2].Count;
+                        pbag[ln.indj1]["LAN"] = adj[ln.indj1].Count;
+                        pbag[ln.indj2]["LAN"] = adj[ln.indj2].Count;
                         frefreshline("");
                         // The break ends the foreach after the list was changed. Later lists are
                         // still scanned, but the link has already been removed.
@@ -1090,8 +1060,7 @@ namespace NetworkSimulator
         {
             if (this.Dragging)
             {
-                Point tempEndPoint = new Point();
-                tempEndPoint = this.PointToClient(Cursor.Position);
+                Point tempEndPoint = this.PointToClient(Cursor.Position);
                 tempEndPoint.Offset(this.mousex, this.mousey);
                 picSwitch.Location = tempEndPoint;
             }
