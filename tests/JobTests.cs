@@ -18,7 +18,7 @@ namespace NetworkSimulator.Tests
         Sim sim = new Sim();
 
         [Fact]
-        public void Job01_StartShowsMainWindowAndSplashThatClosesItself()
+        public void StartShowsMainWindowAndSplashThatClosesItself()
         {
             frmMain main = sim.Main;
             Stopwatch watch = Stopwatch.StartNew();
@@ -44,7 +44,7 @@ namespace NetworkSimulator.Tests
         }
 
         [Fact]
-        public void Job02_DroppedComputerIconPlacesAComputer()
+        public void DroppedComputerIconPlacesAComputer()
         {
             int id = sim.Place(250, 150);
 
@@ -56,7 +56,7 @@ namespace NetworkSimulator.Tests
         }
 
         [Fact]
-        public void Job03_DroppedSwitchIconPlacesASwitch()
+        public void DroppedSwitchIconPlacesASwitch()
         {
             sim.Place(250, 150, true);
 
@@ -65,7 +65,7 @@ namespace NetworkSimulator.Tests
         }
 
         [Fact]
-        public void Job04_ClickedDeviceIsShownAndEditedInThePropertyPanel()
+        public void ClickedDeviceIsShownAndEditedInThePropertyPanel()
         {
             sim.Place(250, 150);
             sim.Click(1);
@@ -86,7 +86,7 @@ namespace NetworkSimulator.Tests
         }
 
         [Fact]
-        public void Job05_MovedDeviceTakesItsPortBoxesAlongOnRefresh()
+        public void MovedDeviceTakesItsPortBoxesAlongOnRefresh()
         {
             sim.Place(250, 150);
             sim.Ctrl("PicB1").Location = new Point(300, 220);
@@ -97,7 +97,7 @@ namespace NetworkSimulator.Tests
         }
 
         [Fact]
-        public void Job06_ConnectLinksTheFirstFreePorts()
+        public void ConnectLinksTheFirstFreePorts()
         {
             sim.Place(250, 150);
             sim.Place(250, 300);
@@ -125,7 +125,7 @@ namespace NetworkSimulator.Tests
         }
 
         [Fact]
-        public void Job07_DisconnectRemovesTheLinkFromBothDevices()
+        public void DisconnectRemovesTheLinkFromBothDevices()
         {
             sim.Place(250, 150);
             sim.Place(250, 300);
@@ -144,7 +144,7 @@ namespace NetworkSimulator.Tests
         }
 
         [Fact]
-        public void Job08_RemovedDeviceTakesItsPortsAndLinks()
+        public void RemovedDeviceTakesItsPortsAndLinks()
         {
             sim.Place(250, 150);
             sim.Place(250, 300);
@@ -158,7 +158,7 @@ namespace NetworkSimulator.Tests
         }
 
         [Fact]
-        public void Job09_NewClearsTheCanvasLinksAndHistory()
+        public void NewClearsTheCanvasLinksAndHistory()
         {
             sim.Place(250, 150);
             sim.Place(250, 300);
@@ -172,7 +172,7 @@ namespace NetworkSimulator.Tests
         }
 
         [Fact]
-        public void Job10_SaveWritesTheThreeTables()
+        public void SaveWritesTheThreeTables()
         {
             string path = TempFile();
             sim.Place(250, 150);
@@ -191,7 +191,7 @@ namespace NetworkSimulator.Tests
         }
 
         [Fact]
-        public void Job11_OpenBringsBackTheSavedDesign()
+        public void OpenBringsBackTheSavedDesign()
         {
             string path = TempFile();
             sim.Place(250, 150);
@@ -207,7 +207,7 @@ namespace NetworkSimulator.Tests
         }
 
         [Fact]
-        public void Job12_CommandPromptKnowsComputersReachedThroughLinks()
+        public void CommandPromptKnowsComputersReachedThroughLinks()
         {
             sim.Place(250, 150);
             sim.Place(250, 300);
@@ -219,7 +219,7 @@ namespace NetworkSimulator.Tests
         }
 
         [Fact]
-        public void Job13_PingRepliesFromALinkedComputer()
+        public void PingRepliesFromALinkedComputer()
         {
             sim.Place(250, 150);
             sim.Place(250, 300);
@@ -230,7 +230,7 @@ namespace NetworkSimulator.Tests
         }
 
         [Fact]
-        public void Job14_TabListsMatchingCommands()
+        public void TabListsMatchingCommands()
         {
             sim.Place(250, 150);
 
@@ -238,7 +238,7 @@ namespace NetworkSimulator.Tests
         }
 
         [Fact]
-        public void Job15_ExitEndsTheProgram()
+        public void ExitEndsTheProgram()
         {
             string exe = new Uri(typeof(JobTests).Assembly.CodeBase).LocalPath;
             Process child = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" exit") { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
@@ -248,8 +248,8 @@ namespace NetworkSimulator.Tests
         }
 
         /// <summary>
-        /// The child process of Job15: it chooses File > Exit on a main window. Returning from here
-        /// instead gives exit code 3.
+        /// The child process of ExitEndsTheProgram: it chooses File > Exit on a main window.
+        /// Returning from here instead gives exit code 3.
         /// </summary>
         public static int Main(string[] args)
         {
